@@ -379,8 +379,10 @@ namespace IDETest
             processCallGDB.StartInfo.UseShellExecute = false;
             processCallGDB.StartInfo.RedirectStandardInput = true;
             processCallGDB.StartInfo.RedirectStandardOutput = true;
+            processCallGDB.StartInfo.RedirectStandardError = true;
             processCallGDB.StartInfo.CreateNoWindow = true;
-            processCallGDB.StartInfo.FileName = "C:\\Program Files\\GNUARM\\bin\\arm-elf-gdb.exe";
+            // ARM_GDB names the gdb to run on this machine; the GNUARM path is the default.
+            processCallGDB.StartInfo.FileName = Environment.GetEnvironmentVariable("ARM_GDB") ?? "C:\\Program Files\\GNUARM\\bin\\arm-elf-gdb.exe";
             processCallGDB.StartInfo.Arguments = @"" + "\"" + tbFileDebug.Text + "\"";
             processCallGDB.OutputDataReceived += new DataReceivedEventHandler(processCallGDB_OutputDataReceived);
             processCallGDB.ErrorDataReceived += new DataReceivedEventHandler(processCallGDB_ErrorDataReceived);
@@ -389,9 +391,10 @@ namespace IDETest
             myevent -= new mydelegate(PrintOutPut);
             myevent += new mydelegate(PrintOutPut);
             processCallGDB.Start();
-            // From here on, output lines arrive on a worker thread through
-            // processCallGDB_OutputDataReceived.
+            // From here on, output and error lines arrive on worker threads through
+            // processCallGDB_OutputDataReceived and processCallGDB_ErrorDataReceived.
             processCallGDB.BeginOutputReadLine();
+            processCallGDB.BeginErrorReadLine();
             tbCommandline.Enabled = true;
            
       
@@ -400,7 +403,9 @@ namespace IDETest
         void processCallGDB_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
             outputData = e.Data+"\r\n";
-            myevent();
+            // Invoke runs PrintOutPut on the form's thread and waits, so the line is printed
+            // before the next one overwrites outputData.
+            Invoke(myevent);
         }
         void PrintOutPut()
         {
@@ -416,7 +421,7 @@ namespace IDETest
             
             // e.Data is null once the stream closes, which leaves only the line break.
             outputData = e.Data + "\r\n";
-            myevent();
+            Invoke(myevent);
         }
 
     }

@@ -19,12 +19,22 @@ namespace IDETest.Tests
         public Form1Tests()
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Environment.SetEnvironmentVariable("ARM_GDB", "gdb-multiarch");
+            File.Copy("/bin/true", "firmware.elf", true);
             form = new Form1();
             form.Show();
+            Field<TextBox>("tbFileDebug").Text = Path.GetFullPath("firmware.elf");
         }
 
         public void Dispose()
         {
+            Process gdb = Field<Process>("processCallGDB");
+            if (gdb != null)
+            {
+                gdb.Kill();
+                // gdb's last lines still reach the form's thread through Invoke.
+                Pump(() => false, 1000);
+            }
             form.Dispose();
         }
 
@@ -54,9 +64,6 @@ namespace IDETest.Tests
         string[] StartDebugLogs(string port)
         {
             ChooseBackend(0);
-            string elf = Path.GetFullPath("firmware.elf");
-            File.WriteAllText(elf, "");
-            Field<TextBox>("tbFileDebug").Text = elf;
             Control[] fields = Field<GroupBox>("groupBox1").Controls.Cast<Control>().ToArray();
             fields.OfType<TextBox>().First().Text = port;
             fields.OfType<TextBox>().Last().Text = "stm32 \"f4\"";
@@ -80,6 +87,22 @@ namespace IDETest.Tests
             string[] logged = File.Exists("debugserver.log") ? File.ReadAllLines("debugserver.log") : new string[0];
             Assert.Equal(port == "" ? 1 : 0, messages);
             return logged;
+        }
+
+        string Output(string shown)
+        {
+            TextBox output = Field<TextBox>("tbOutput");
+            Pump(() => output.Text.Contains(shown), 10000);
+            return output.Text;
+        }
+
+        string Gdb(string command, string answer)
+        {
+            TextBox commandline = Field<TextBox>("tbCommandline");
+            commandline.Text = command;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(commandline, new object[] { new KeyEventArgs(Keys.Return) });
+            return Output(answer);
         }
 
         [Fact]
@@ -115,6 +138,31 @@ namespace IDETest.Tests
         public void StartDebugWithAnEmptyFieldStartsNothing()
         {
             Assert.Empty(StartDebugLogs(""));
+        }
+
+        [Fact]
+        public void CallGdbShowsGdbsFirstLines()
+        {
+            TextBox output = Field<TextBox>("tbOutput");
+            bool offFormThread = false;
+            output.TextChanged += delegate { offFormThread |= output.InvokeRequired; };
+
+            Field<Button>("buttonCallGDB").PerformClick();
+
+            Assert.True(Field<TextBox>("tbCommandline").Enabled);
+            string shown = Output("No debugging symbols found");
+            Assert.Contains("GNU gdb", shown);
+            Assert.Contains("No debugging symbols found", shown);
+            Assert.False(offFormThread);
+        }
+
+        [Fact]
+        public void CommandlineShowsGdbsAnswersAndErrors()
+        {
+            Field<Button>("buttonCallGDB").PerformClick();
+
+            Assert.Contains("$1 = 42", Gdb("print 6*7", "$1 = 42"));
+            Assert.Contains("Undefined command: \"nosuch\"", Gdb("nosuch", "Undefined command"));
         }
     }
 }
