@@ -53,17 +53,17 @@ namespace IDETest.Tests
             }
         }
 
-        ComboBox ChooseBackend(int index)
+        ComboBox ChooseBackend()
         {
             Field<Button>("buttonGetListDLL").PerformClick();
             ComboBox backends = Field<ComboBox>("cblistdll");
-            backends.SelectedIndex = index;
+            backends.SelectedIndex = 0;
             return backends;
         }
 
         string[] StartDebugLogs(string port)
         {
-            ChooseBackend(0);
+            ChooseBackend();
             Control[] fields = Field<GroupBox>("groupBox1").Controls.Cast<Control>().ToArray();
             fields.OfType<TextBox>().First().Text = port;
             fields.OfType<TextBox>().Last().Text = "stm32 \"f4\"";
@@ -108,7 +108,7 @@ namespace IDETest.Tests
         [Fact]
         public void GetListDllOffersEveryBackendButTheFirst()
         {
-            ComboBox backends = ChooseBackend(0);
+            ComboBox backends = ChooseBackend();
 
             Assert.Equal(new[] { "JTAG adapter", "Simulator" }, backends.Items.Cast<object>().Select(backends.GetItemText));
         }
@@ -116,7 +116,7 @@ namespace IDETest.Tests
         [Fact]
         public void ChoosingABackendShowsCommonThenOwnParameters()
         {
-            ChooseBackend(0);
+            ChooseBackend();
 
             Control[] fields = Field<GroupBox>("groupBox1").Controls.Cast<Control>().ToArray();
             Assert.Equal(new[] { "port", "log", "speed", "device" }, fields.OfType<Label>().Select(l => l.Text));
