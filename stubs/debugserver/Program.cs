@@ -16,11 +16,6 @@ namespace DebugServer
                 Console.Write(xml);
                 return 0;
             }
-            if (args.Length == 0 || args[0] != "-start")
-            {
-                Console.WriteLine("usage: debugserver -list | -start -DllName <name> -elfPath <path> [-<parameter> <value>]...");
-                return 1;
-            }
             string dllName = null, elfPath = null, line = "";
             for (int i = 1; i + 1 < args.Length; i += 2)
             {
