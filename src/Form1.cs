@@ -17,8 +17,8 @@ namespace IDETest
         DLLClass[] listDLL;
         ArrayList responseParameter;
         /// <summary>
-        /// Index into listDLL of the chosen backend. It is -1 until a choice is made and never 0
-        /// after one, because entry 0 is not offered in the combo box.
+        /// Index into listDLL of the chosen backend. It is -1 until a choice is made in the current
+        /// combo box and never 0 after one, because entry 0 is not offered in the combo box.
         /// </summary>
         int selectedIndexDLL = -1;
         String namedebugserver = "debugserver.exe";
@@ -141,6 +141,8 @@ namespace IDETest
             lblDLL.Text = "Chon loai Debug";
             lblDLL.Location = new System.Drawing.Point(20, 15);
             cblistdll = new System.Windows.Forms.ComboBox();
+            // The new combo box has no selection yet, so no backend is chosen until one is picked.
+            selectedIndexDLL = -1;
             cblistdll.DisplayMember = "Description";
             cblistdll.ValueMember = "NameDLL";
             // The loop starts at 1 because entry 0 is treated as the common parameter set.
@@ -196,10 +198,10 @@ namespace IDETest
                     if (temp.ValueParameter[i].Length == 0)
                     {
                         TextBox tb = new TextBox();
-                        // The name is the row index followed by the parameter name.
-                        // buttonStart_Click strips one leading character, which recovers the name
-                        // while the index is a single digit.
+                        // The name is the row index followed by the parameter name. Tag keeps the
+                        // parameter name alone for buttonStart_Click.
                         tb.Name = i + "" + temp.NameParameter[i];
+                        tb.Tag = temp.NameParameter[i];
                         tb.Location = new System.Drawing.Point(x + w, y);
                         tbParameter.Add(tb);
                         groupBox1.Controls.Add(tb);
@@ -208,6 +210,7 @@ namespace IDETest
                     {
                         ComboBox cb = new ComboBox();
                         cb.Name = i + "" + temp.NameParameter[i];
+                        cb.Tag = temp.NameParameter[i];
                         for (int j = 0; j < temp.ValueParameter[i].Length; j++)
                         {
                             cb.Items.Add(temp.ValueParameter[i][j]);
@@ -276,7 +279,7 @@ namespace IDETest
             for (i = 0; i < tbParameter.Count; i++)
             {
                 TextBox temp = (TextBox)tbParameter[i];
-                String name = temp.Name.Remove(0, 1);
+                String name = (String)temp.Tag;
                 if (temp.Text == "")
                 {
                     MessageBox.Show(name + " chua co.");
@@ -294,7 +297,7 @@ namespace IDETest
             for (; i < cbParameter.Count; i++)
             {
                 ComboBox temp = (ComboBox)cbParameter[i];
-                String name = temp.Name.Remove(0, 1);
+                String name = (String)temp.Tag;
                 if (temp.SelectedIndex == -1)
                 {
                     MessageBox.Show(name + " chua co.");
@@ -337,11 +340,12 @@ namespace IDETest
             if (e.KeyCode == Keys.Return)
             {
                 String cmd = tbCommandline.Text;
-                if (cmd != "")
+                if (cmd != "" && !processCallGDB.HasExited)
                 {
                     // This is reachable only after buttonCallGDB_Click, which creates
-                    // processCallGDB and enables this box. AutoFlush sends each command to gdb at
-                    // once.
+                    // processCallGDB and enables this box. A command typed after gdb has exited is
+                    // dropped, since its input pipe is closed. AutoFlush sends each command to gdb
+                    // at once.
                     StreamWriter input = processCallGDB.StandardInput;
                     input.AutoFlush = true;
                     input.WriteLine(cmd);
@@ -369,10 +373,14 @@ namespace IDETest
         private void buttonCallGDB_Click(object sender, EventArgs e)
         {
             tbOutput.Text = "";
-            // Any running gdb is killed first, so the console drives a single process.
+            // Any running gdb is killed first, so the console drives a single process, and the old
+            // Process is disposed to release its handle and pipes.
             if (processCallGDB != null)
+            {
                 if (!processCallGDB.HasExited)
                     processCallGDB.Kill();
+                processCallGDB.Dispose();
+            }
 
             processCallGDB = new Process();
 

@@ -61,7 +61,7 @@ namespace IDETest.Tests
             return backends;
         }
 
-        string[] StartDebugLogs(string port)
+        string[] StartDebugLogs(string port, bool listAgain = false)
         {
             ChooseBackend();
             Control[] fields = Field<GroupBox>("groupBox1").Controls.Cast<Control>().ToArray();
@@ -80,12 +80,14 @@ namespace IDETest.Tests
                 }
             };
             closer.Start();
+            if (listAgain)
+                Field<Button>("buttonGetListDLL").PerformClick();
             File.Delete("debugserver.log");
             Field<Button>("buttonStart").PerformClick();
             closer.Stop();
             Pump(() => File.Exists("debugserver.log"), 5000);
             string[] logged = File.Exists("debugserver.log") ? File.ReadAllLines("debugserver.log") : new string[0];
-            Assert.Equal(port == "" ? 1 : 0, messages);
+            Assert.Equal(port == "" || listAgain ? 1 : 0, messages);
             return logged;
         }
 
@@ -135,9 +137,11 @@ namespace IDETest.Tests
         }
 
         [Fact]
-        public void StartDebugWithAnEmptyFieldStartsNothing()
+        public void StartDebugWithAnEmptyFieldOrNoBackendStartsNothing()
         {
             Assert.Empty(StartDebugLogs(""));
+            // Get List DLL again leaves the new list with no backend chosen.
+            Assert.Empty(StartDebugLogs("2331", true));
         }
 
         [Fact]
