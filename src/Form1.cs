@@ -293,8 +293,7 @@ namespace IDETest
                     responseParameter.Add("\"" + temp.Text.Replace("\"", "\\\"") + "\"");
                 }
             }
-            i = 0;
-            for (; i < cbParameter.Count; i++)
+            for (i = 0; i < cbParameter.Count; i++)
             {
                 ComboBox temp = (ComboBox)cbParameter[i];
                 String name = (String)temp.Tag;
@@ -391,7 +390,7 @@ namespace IDETest
             processCallGDB.StartInfo.CreateNoWindow = true;
             // ARM_GDB names the gdb to run on this machine; the GNUARM path is the default.
             processCallGDB.StartInfo.FileName = Environment.GetEnvironmentVariable("ARM_GDB") ?? "C:\\Program Files\\GNUARM\\bin\\arm-elf-gdb.exe";
-            processCallGDB.StartInfo.Arguments = @"" + "\"" + tbFileDebug.Text + "\"";
+            processCallGDB.StartInfo.Arguments = "\"" + tbFileDebug.Text + "\"";
             processCallGDB.OutputDataReceived += new DataReceivedEventHandler(processCallGDB_OutputDataReceived);
             processCallGDB.ErrorDataReceived += new DataReceivedEventHandler(processCallGDB_ErrorDataReceived);
             // Removing before adding keeps PrintOutPut subscribed once, however often the button
